@@ -62,8 +62,8 @@ namespace BRA
 
         /// <summary>
         /// Gives the losing side's mark before warnings, from the hit gap: a gap of 1 keeps 20, and
-        /// one more mark is lost for each further block of three (2–4 → 19, 5–7 → 18, up to 14–15 →
-        /// 15).
+        /// one more mark is lost for each further block of three (2–4 → 19, 5–7 → 18, up to 14 and
+        /// above → 15).
         /// </summary>
         private int resultForWinner(int i)
         {
@@ -99,10 +99,10 @@ namespace BRA
                     break;
                 case 15: FinalResult = origin - 5;
                     break;
+                default: FinalResult = origin - 5;
+                    break;
             }
 
-            // A gap of 0 or above 15 matches no case, so the value left in FinalResult by the
-            // previous call is returned, or 0 if there was none.
             return FinalResult;
         }
 

@@ -119,5 +119,16 @@ namespace BRA
                 Assert.Equal(expected[gap - 1].ToString(), Text("lblBlueResult"));
             }
         }
+
+        [Fact]
+        public void CalculateWithAGapAboveFifteenGivesTheLowestMark()
+        {
+            Tap("btnRed");
+            Tap("btnCalc");
+            Tap("btnClear");
+            Tap("btnRed", 17);
+            Tap("btnCalc");
+            Assert.Equal("15", Text("lblBlueResult"));
+        }
     }
 }
