@@ -65,7 +65,7 @@ namespace BRA
         /// one more mark is lost for each further block of three (2–4 → 19, 5–7 → 18, up to 14 and
         /// above → 15).
         /// </summary>
-        private int resultForWinner(int i)
+        private int resultForLoser(int i)
         {
             switch (i)
             {
@@ -113,11 +113,11 @@ namespace BRA
             if (red > blue)
             {
                 lblRedResult.Text =  (origin - Wred).ToString();
-                lblBlueResult.Text = (resultForWinner(red - blue) - Wblue).ToString();
+                lblBlueResult.Text = (resultForLoser(red - blue) - Wblue).ToString();
             }
             else if (blue > red)
             {
-                lblRedResult.Text = (resultForWinner(blue - red) - Wred).ToString();
+                lblRedResult.Text = (resultForLoser(blue - red) - Wred).ToString();
                 lblBlueResult.Text = (origin - Wblue).ToString();
             }
             else
