@@ -65,9 +65,9 @@ namespace BRA
         /// one more mark is lost for each further block of three (2–4 → 19, 5–7 → 18, up to 14 and
         /// above → 15).
         /// </summary>
-        private int resultForLoser(int i)
+        private int resultForLoser(int gap)
         {
-            switch (i)
+            switch (gap)
             {
                 case 1: FinalResult = origin;
                     break;
